@@ -59,10 +59,10 @@ public class Control : MonoBehaviour
     {
         mSkipCountText.text = mLevels.SkipCount.ToString();
         mLeftRedBallsText.text = mLevels.LeftRedBalls.ToString();
-        mLevelText.text = "L E V E L  "+(mLevels.CurrentLevel+1).ToString()+ " / 75";
+        mLevelText.text = "L E V E L  "+Math.Min(mLevels.CurrentLevel+1, 75).ToString()+ " / 75";
 
-        // CurrentLevel 75 is one past the last level, shown as completed; the top text would read
-        // "76 / 75".
+        // CurrentLevel 75 is one past the last level, shown as completed; the top text stays at
+        // "75 / 75".
         if (mLevels.CurrentLevel == 75)
         {
             mFaceLevelText.text = "C O M P L E T E D";

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class Ball : MonoBehaviour
+{
+    public enum BallState
+    {
+        Idle,
+        Flying,
+        Portal,
+        Star
+    }
+
+    public BallState State;
+}

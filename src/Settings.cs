@@ -1,0 +1,5 @@
+public static class Settings
+{
+    public static bool Music = true;
+    public static bool Sound = true;
+}

@@ -23,18 +23,18 @@ public class Clouds : MonoBehaviour
 
     void Update()
     {
-        Vector3 aPostion = mTransform.localPosition;
+        Vector3 aPosition = mTransform.localPosition;
 
-        aPostion.x += mSpeed * Time.deltaTime;
+        aPosition.x += mSpeed * Time.deltaTime;
 
         // C# % keeps the dividend's sign, so with a negative mSpeed x wraps within (-WIDTH, 0];
         // moving from just past -WIDTH back to zero is the jump that restarts the drift.
-        aPostion.x %= WIDTH;
+        aPosition.x %= WIDTH;
         // Vertical wobble follows x rather than time, so a cloud's height stays tied to where it
         // is across the screen.
-        aPostion.y = mPositionY + mValueY * Mathf.Cos(aPostion.x*mCoefficientY);
+        aPosition.y = mPositionY + mValueY * Mathf.Cos(aPosition.x*mCoefficientY);
 
-        mTransform.localPosition = aPostion;
+        mTransform.localPosition = aPosition;
 
         // Scaling only runs when mScaleTo exceeds mScaleFrom; equal defaults leave the scale
         // untouched.

@@ -132,9 +132,9 @@ public class Control : MonoBehaviour
         mSkipDialog.Show(() => Time.timeScale = 1);
     }
 
-    void OnPurchase(PurchaseEventArgs arg0)
+    void OnPurchase(PurchaseEventArgs aArgs)
     {
-        if(arg0.purchasedProduct.definition.id.Equals(Purchaser.PRODUCT_REMOVE_ADS))
+        if(aArgs.purchasedProduct.definition.id.Equals(Purchaser.PRODUCT_REMOVE_ADS))
         {
             mRemoveAdsButton.gameObject.SetActive(false);
             WatchVideo.Instance.RemoveAd();

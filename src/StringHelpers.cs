@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Linq;
 
 public static class StringHelpers
 {
@@ -13,6 +12,6 @@ public static class StringHelpers
             chrs.Add(str.Substring(i, 1));
         }
 
-        return string.Join(" ", chrs.ToArray());
+        return string.Join(" ", chrs);
     }
 }
